@@ -17,7 +17,7 @@ namespace Photo
     /// Product profile for the photo editor. It supplies workspaces, first-run defaults, feature
     /// switches and links to the shared base application.
     /// </summary>
-    internal class Application : Serif.Affinity.Application
+    internal partial class Application : Serif.Affinity.Application
     {
         // Wrap resource manager to specify the correct assembly type
         private static ResourceManager localResourceManager = new ResourceManager(typeof(Application).Assembly);
