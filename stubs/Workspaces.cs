@@ -16,7 +16,6 @@ namespace Serif.Interop.Persona.Workspaces
     /// </summary>
     public interface IWorkspaceProviderService
     {
-        T GetWorkspace<T>() where T : Workspace;
     }
 
     /// <summary>
