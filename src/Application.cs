@@ -100,7 +100,7 @@ namespace Photo
             // Same first-run rule: stored interface settings win over these values.
             if (!settings.IsLoaded)
             {
-                settings.FillFlyoutDefaultTypeModel = TypeModel.FisheyePhoto;
+                settings.FillFlyoutDefaultTypeModel = TypeModel.Raster;
                 settings.AutoCommitFilters = true;
             }
 

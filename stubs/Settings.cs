@@ -7,7 +7,7 @@ namespace Serif.Interop.Persona.Settings
     /// </summary>
     public enum TypeModel
     {
-        FisheyePhoto
+        Raster
     }
 
     /// <summary>
